@@ -1,0 +1,2 @@
+/* Placeholder until the IM helper program is written. */
+int main(void) { return 0; }
