@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+public static class LogUtils
+{
+    public static void Log(string message)
+    {
+        Debug.Log(message);
+    }
+
+    public static void LogWarning(string message)
+    {
+        Debug.LogWarning(message);
+    }
+
+    public static void LogError(string message)
+    {
+        Debug.LogError(message);
+    }
+
+    public static void LogException(Exception e)
+    {
+        Debug.LogException(e);
+    }
+}
