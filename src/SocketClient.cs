@@ -226,10 +226,6 @@ public class SocketClient
             mConnected = 0;         //失败状态
             LogUtils.LogException(e);
         }
-        finally
-        {
-            asyncresult.AsyncWaitHandle.Close();
-        }
     }
 
     // 线程轮询send队列 并开始发送
@@ -355,6 +351,8 @@ public class SocketClient
             {
                 int len = (length < cPackageMaxLength) ? length : cPackageMaxLength;
                 int recieveLen = mSocket.Receive(bytes, len, SocketFlags.None);
+                if (recieveLen == 0)
+                    return new byte[length];    //服务器已断开: 返回空数据, tag校验不过即重连
 
                 buffer.Write(bytes, 0, recieveLen);
                 length -= recieveLen;
