@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -65,6 +66,15 @@ namespace Client.UniMic
                 Devices.Add(device);
             }
             CurrentDeviceIndex = 0;
+        }
+
+        void Update()
+        {
+            MicVolume volume = GetComponent<MicVolume>();
+            if (!IsRecording || volume == null)
+                return;
+            CurrentClip.GetData(Sample, (Microphone.GetPosition(CurrentDeviceName) - SampleLen + CurrentClip.samples) % CurrentClip.samples);
+            volume.SetVolumeValue(Sample.Max(s => System.Math.Abs(s)));
         }
 
         //切换设备
