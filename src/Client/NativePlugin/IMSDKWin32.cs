@@ -58,13 +58,17 @@ namespace Client.NativePlugin
         
         public override TIMResult TimLogin(string userId, string userSig, Action action)
         {
-            // This backend never stores or invokes the login completion action. A failed request
-            // is logged, and TIM_SUCC is still returned.
+            // The login result is synchronous: the completion action runs on the main thread after
+            // a successful login. A failed request is logged, and TIM_SUCC is still returned.
             TIMResult result = (TIMResult)_TIMLogin(userId, userSig, IntPtr.Zero);
 
             if (result != TIMResult.TIM_SUCC)
             {
                 LogUtils.LogError(string.Format("TimLogin Failed Code is {0}", result));
+            }
+            else
+            {
+                Loom.QueueOnMainThread(action);
             }
 
             return TIMResult.TIM_SUCC;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using AOT;
-using Client.Networking;
 using LitJson;
 using QFramework;
 using UnityEngine;
