@@ -125,8 +125,8 @@ namespace SFB
         {
             string path = Path.GetFullPath(directory);
 
-            if (!path.EndsWith("\\"))
-                path += "\\";
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                path += Path.DirectorySeparatorChar;
 
             return Path.GetDirectoryName(path) + Path.DirectorySeparatorChar;
         }
