@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.Video.VideoPlayer: keeps the url it is given (no playback).
+namespace UnityEngine.Video
+{
+    public class VideoPlayer
+    {
+        public string url { get; set; }
+    }
+}
