@@ -1,5 +1,47 @@
 namespace ILRuntime.Runtime.Generated
 {
+    public class CLRBindings
+    {
+        /// <summary>
+        /// Registers every CLR binding with the AppDomain that runs the hot-fix scripts.
+        /// </summary>
+        public static void Initialize(ILRuntime.Runtime.Enviorment.AppDomain app)
+        {
+            Aliyun_OSS_Common_ServiceException_Binding.Register(app);
+            Aliyun_OSS_Model_StreamResult_Binding.Register(app);
+            UnityEngine_Networking_DownloadHandler_Binding.Register(app);
+            UnityEngine_Networking_DownloadHandlerAudioClip_Binding.Register(app);
+            UnityEngine_Networking_DownloadHandlerTexture_Binding.Register(app);
+            UnityEngine_Networking_UnityWebRequest_Binding.Register(app);
+            UnityEngine_Networking_UnityWebRequestMultimedia_Binding.Register(app);
+            UnityEngine_Networking_UnityWebRequestTexture_Binding.Register(app);
+            System_Type_Binding.Register(app);
+            System_UInt32_Binding.Register(app);
+            System_UInt64_Binding.Register(app);
+            System_Uri_Binding.Register(app);
+            TEXDraw_Binding.Register(app);
+            TimeLine_Binding.Register(app);
+            TimerManager_Binding.Register(app);
+            Tools_Binding.Register(app);
+            UnityEngine_RectOffset_Binding.Register(app);
+            UnityEngine_SystemInfo_Binding.Register(app);
+            UnityEngine_TextAsset_Binding.Register(app);
+            UnityEngine_TextGenerator_Binding.Register(app);
+            UnityEngine_TextMesh_Binding.Register(app);
+            UnityEngine_Texture2D_Binding.Register(app);
+            UnityEngine_Texture_Binding.Register(app);
+            UnityEngine_Time_Binding.Register(app);
+            UnityEngine_UI_BaseImage_Binding.Register(app);
+            UnityEngine_UI_CanvasScaler_Binding.Register(app);
+            UnityEngine_UI_CircleImage_Binding.Register(app);
+            UnityEngine_UI_GraphicRegistry_Binding.Register(app);
+            UnityEngine_UI_Graphic_Binding.Register(app);
+            UnityEngine_UI_GridLayoutGroup_Binding.Register(app);
+            UnityEngine_UI_HorizontalOrVerticalLayoutGroup_Binding.Register(app);
+            agora_gaming_rtc_IRtcEngine_Binding.Register(app);
+        }
+    }
+
     /// <summary>
     /// Redirects the `data` getter of DownloadHandler so interpreted scripts call the engine
     /// property directly instead of going through reflection.
@@ -152,6 +194,25 @@ namespace ILRuntime.Runtime.Generated
             __intp.Free(ptr_of_this_method);
 
             var result_of_this_method = instance_of_this_method.texture;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        private static unsafe ILRuntime.Runtime.Stack.StackObject* Ctor_0(
+            ILRuntime.Runtime.Intepreter.ILIntepreter __intp,
+            ILRuntime.Runtime.Stack.StackObject* __esp,
+            System.Collections.Generic.IList<object> __mStack,
+            ILRuntime.CLR.Method.CLRMethod __method,
+            bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            System.Boolean readable = (System.Boolean)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(System.Boolean), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            var result_of_this_method = new UnityEngine.Networking.DownloadHandlerTexture(readable);
             return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
         }
     }
@@ -432,6 +493,105 @@ namespace ILRuntime.Runtime.Generated
             __intp.Free(ptr_of_this_method);
 
             var result_of_this_method = instance_of_this_method.url;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        private static unsafe ILRuntime.Runtime.Stack.StackObject* set_timeout_6(
+            ILRuntime.Runtime.Intepreter.ILIntepreter __intp,
+            ILRuntime.Runtime.Stack.StackObject* __esp,
+            System.Collections.Generic.IList<object> __mStack,
+            ILRuntime.CLR.Method.CLRMethod __method,
+            bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            System.Int32 value = (System.Int32)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(System.Int32), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
+            UnityEngine.Networking.UnityWebRequest instance_of_this_method = (UnityEngine.Networking.UnityWebRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.Networking.UnityWebRequest), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            instance_of_this_method.timeout = value;
+            return __ret;
+        }
+
+        private static unsafe ILRuntime.Runtime.Stack.StackObject* get_downloadProgress_9(
+            ILRuntime.Runtime.Intepreter.ILIntepreter __intp,
+            ILRuntime.Runtime.Stack.StackObject* __esp,
+            System.Collections.Generic.IList<object> __mStack,
+            ILRuntime.CLR.Method.CLRMethod __method,
+            bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.Networking.UnityWebRequest instance_of_this_method = (UnityEngine.Networking.UnityWebRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.Networking.UnityWebRequest), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.downloadProgress;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        private static unsafe ILRuntime.Runtime.Stack.StackObject* get_isDone_10(
+            ILRuntime.Runtime.Intepreter.ILIntepreter __intp,
+            ILRuntime.Runtime.Stack.StackObject* __esp,
+            System.Collections.Generic.IList<object> __mStack,
+            ILRuntime.CLR.Method.CLRMethod __method,
+            bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.Networking.UnityWebRequest instance_of_this_method = (UnityEngine.Networking.UnityWebRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.Networking.UnityWebRequest), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.isDone;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        private static unsafe ILRuntime.Runtime.Stack.StackObject* get_isNetworkError_11(
+            ILRuntime.Runtime.Intepreter.ILIntepreter __intp,
+            ILRuntime.Runtime.Stack.StackObject* __esp,
+            System.Collections.Generic.IList<object> __mStack,
+            ILRuntime.CLR.Method.CLRMethod __method,
+            bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.Networking.UnityWebRequest instance_of_this_method = (UnityEngine.Networking.UnityWebRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.Networking.UnityWebRequest), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.isNetworkError;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        private static unsafe ILRuntime.Runtime.Stack.StackObject* get_isHttpError_12(
+            ILRuntime.Runtime.Intepreter.ILIntepreter __intp,
+            ILRuntime.Runtime.Stack.StackObject* __esp,
+            System.Collections.Generic.IList<object> __mStack,
+            ILRuntime.CLR.Method.CLRMethod __method,
+            bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.Networking.UnityWebRequest instance_of_this_method = (UnityEngine.Networking.UnityWebRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.Networking.UnityWebRequest), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.isHttpError;
             return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
         }
     }

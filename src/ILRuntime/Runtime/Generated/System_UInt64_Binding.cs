@@ -40,5 +40,10 @@ namespace ILRuntime.Runtime.Generated
             string result = instance.ToString();
             return ILIntepreter.PushObject(ret, __mStack, result, false);
         }
+
+        private static ulong GetInstance(AppDomain domain, StackObject* ptr, IList<object> __mStack)
+        {
+            return (ulong)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(ulong), StackObject.ToObject(ptr, domain, __mStack));
+        }
     }
 }

@@ -57,5 +57,33 @@ namespace ILRuntime.Runtime.Generated
             instance.text = value;
             return ret;
         }
+
+        private static StackObject* get_preferredHeight_1(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 1);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            TEXDraw instance = (TEXDraw)CLRExtensions.CheckCLRTypes(typeof(TEXDraw), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = instance.preferredHeight;
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
+
+        private static StackObject* get_preferredWidth_2(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 1);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            TEXDraw instance = (TEXDraw)CLRExtensions.CheckCLRTypes(typeof(TEXDraw), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = instance.preferredWidth;
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
     }
 }

@@ -60,5 +60,65 @@ namespace ILRuntime.Runtime.Generated
             instance.Destroy();
             return ret;
         }
+
+        private static StackObject* set_CallbackInterval_0(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 2);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            int value = (int)CLRExtensions.CheckCLRTypes(typeof(int), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            ptr = ILIntepreter.Minus(__esp, 2);
+            TimeLine instance = (TimeLine)CLRExtensions.CheckCLRTypes(typeof(TimeLine), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            instance.CallbackInterval = value;
+            return ret;
+        }
+
+        private static StackObject* get_Countdown_1(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 1);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            TimeLine instance = (TimeLine)CLRExtensions.CheckCLRTypes(typeof(TimeLine), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = instance.Countdown;
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
+
+        private static StackObject* IsEnd_2(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 1);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            TimeLine instance = (TimeLine)CLRExtensions.CheckCLRTypes(typeof(TimeLine), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = instance.IsEnd();
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
+
+        private static StackObject* get_Clockwise_3(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 1);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            TimeLine instance = (TimeLine)CLRExtensions.CheckCLRTypes(typeof(TimeLine), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = instance.Clockwise;
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
     }
 }

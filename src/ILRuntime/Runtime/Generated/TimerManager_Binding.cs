@@ -68,5 +68,45 @@ namespace ILRuntime.Runtime.Generated
             TimerManager.UnRegister(timeLine);
             return ret;
         }
+
+        private static StackObject* Register_1(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 3);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            bool clockwise = (bool)CLRExtensions.CheckCLRTypes(typeof(bool), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            ptr = ILIntepreter.Minus(__esp, 2);
+            Action<TimeLine> callback = (Action<TimeLine>)CLRExtensions.CheckCLRTypes(typeof(Action<TimeLine>), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            ptr = ILIntepreter.Minus(__esp, 3);
+            long seconds = (long)CLRExtensions.CheckCLRTypes(typeof(long), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = TimerManager.Register(seconds, callback, clockwise);
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
+
+        private static StackObject* RegisterMsec_3(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 2);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            Action<TimeLine> callback = (Action<TimeLine>)CLRExtensions.CheckCLRTypes(typeof(Action<TimeLine>), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            ptr = ILIntepreter.Minus(__esp, 2);
+            long msec = (long)CLRExtensions.CheckCLRTypes(typeof(long), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = TimerManager.RegisterMsec(msec, callback);
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
     }
 }

@@ -91,5 +91,37 @@ namespace ILRuntime.Runtime.Generated
             Color32 result = Tools.HexToColor(hex);
             return ILIntepreter.PushObject(ret, __mStack, result, false);
         }
+
+        private static StackObject* GetGuidUI64_0(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ret = ILIntepreter.Minus(__esp, 0);
+
+            var result = Tools.GetGuidUI64();
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
+
+        private static StackObject* GetTimeScale_1(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ret = ILIntepreter.Minus(__esp, 0);
+
+            var result = Tools.GetTimeScale();
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
+
+        private static StackObject* IsPhoneNumberValid_5(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            AppDomain domain = __intp.AppDomain;
+            StackObject* ptr;
+            StackObject* ret = ILIntepreter.Minus(__esp, 1);
+
+            ptr = ILIntepreter.Minus(__esp, 1);
+            string phoneNumber = (string)CLRExtensions.CheckCLRTypes(typeof(string), StackObject.ToObject(ptr, domain, __mStack));
+            __intp.Free(ptr);
+
+            var result = Tools.IsPhoneNumberValid(phoneNumber);
+            return ILIntepreter.PushObject(ret, __mStack, result, false);
+        }
     }
 }

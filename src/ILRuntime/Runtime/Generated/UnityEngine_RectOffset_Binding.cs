@@ -46,5 +46,79 @@ namespace ILRuntime.Runtime.Generated
             method = type.GetMethod("set_top", flag, null, args, null);
             app.RegisterCLRMethodRedirection(method, set_top_4);
         }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_top_0(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.RectOffset instance_of_this_method = (UnityEngine.RectOffset)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.RectOffset), ILRuntime.Runtime.Stack.StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.top;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_bottom_1(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.RectOffset instance_of_this_method = (UnityEngine.RectOffset)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.RectOffset), ILRuntime.Runtime.Stack.StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.bottom;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_left_2(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.RectOffset instance_of_this_method = (UnityEngine.RectOffset)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.RectOffset), ILRuntime.Runtime.Stack.StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.left;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_right_3(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            UnityEngine.RectOffset instance_of_this_method = (UnityEngine.RectOffset)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.RectOffset), ILRuntime.Runtime.Stack.StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.right;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* set_top_4(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
+
+            __ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            System.Int32 value = (System.Int32)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(System.Int32), ILRuntime.Runtime.Stack.StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
+            UnityEngine.RectOffset instance_of_this_method = (UnityEngine.RectOffset)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(UnityEngine.RectOffset), ILRuntime.Runtime.Stack.StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            instance_of_this_method.top = value;
+            return __ret;
+        }
     }
 }

@@ -77,5 +77,33 @@ namespace ILRuntime.Runtime.Generated
             var result_of_this_method = instance_of_this_method.characters;
             return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
         }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_lineCount_0(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UnityEngine.TextGenerator instance_of_this_method = (UnityEngine.TextGenerator)typeof(UnityEngine.TextGenerator).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.lineCount;
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_characterCountVisible_1(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UnityEngine.TextGenerator instance_of_this_method = (UnityEngine.TextGenerator)typeof(UnityEngine.TextGenerator).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.characterCountVisible;
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
     }
 }

@@ -112,5 +112,23 @@ namespace ILRuntime.Runtime.Generated
 
             return __ret;
         }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* set_fontSize_2(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Int32 value = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            UnityEngine.TextMesh instance_of_this_method = (UnityEngine.TextMesh)typeof(UnityEngine.TextMesh).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            instance_of_this_method.fontSize = value;
+            return __ret;
+        }
     }
 }

@@ -90,5 +90,79 @@ namespace ILRuntime.Runtime.Generated
 
             return __ret;
         }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* GetPixels_0(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 5);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Int32 blockHeight = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            System.Int32 blockWidth = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 3);
+            System.Int32 y = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 4);
+            System.Int32 x = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 5);
+            UnityEngine.Texture2D instance_of_this_method = (UnityEngine.Texture2D)typeof(UnityEngine.Texture2D).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.GetPixels(x, y, blockWidth, blockHeight);
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* Ctor_0(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 4);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Boolean mipChain = (System.Boolean)typeof(System.Boolean).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            UnityEngine.TextureFormat textureFormat = (UnityEngine.TextureFormat)typeof(UnityEngine.TextureFormat).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 3);
+            System.Int32 height = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 4);
+            System.Int32 width = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = new UnityEngine.Texture2D(width, height, textureFormat, mipChain);
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* Ctor_1(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Int32 height = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 2);
+            System.Int32 width = (System.Int32)typeof(System.Int32).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = new UnityEngine.Texture2D(width, height);
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
     }
 }

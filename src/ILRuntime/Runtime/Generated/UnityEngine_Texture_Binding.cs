@@ -32,5 +32,33 @@ namespace ILRuntime.Runtime.Generated
             methods[1] = type.GetMethod("get_height", flag, null, args, null);
             app.RegisterCLRMethodRedirection(methods[1], get_height_1);
         }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_width_0(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UnityEngine.Texture instance_of_this_method = (UnityEngine.Texture)typeof(UnityEngine.Texture).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.width;
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
+
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_height_1(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* __ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+
+            __ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            UnityEngine.Texture instance_of_this_method = (UnityEngine.Texture)typeof(UnityEngine.Texture).CheckCLRTypes(StackObject.ToObject(__ptr_of_this_method, __domain, __mStack));
+            __intp.Free(__ptr_of_this_method);
+
+            var result_of_this_method = instance_of_this_method.height;
+            return ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
     }
 }

@@ -150,5 +150,19 @@ namespace ILRuntime.Runtime.Generated
       UnityEngine.Texture result_of_this_method = instance_of_this_method.mainTexture;
       return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
     }
+
+    private static unsafe ILRuntime.Runtime.Stack.StackObject* get_raycastTarget_2(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+    {
+      ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+      ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+      ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+
+      ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+      UnityEngine.UI.Graphic instance_of_this_method = (UnityEngine.UI.Graphic) ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof (UnityEngine.UI.Graphic), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+      __intp.Free(ptr_of_this_method);
+
+      var result_of_this_method = instance_of_this_method.raycastTarget;
+      return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+    }
   }
 }
