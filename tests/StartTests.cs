@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -135,5 +136,33 @@ public class StartTests
     public void IsPhoneNumberValidWantsElevenDigitMobile(string number, bool valid)
     {
         Assert.Equal(valid, Tools.IsPhoneNumberValid(number));
+    }
+
+    [Fact]
+    public void LauncherConnectsToTheSettingsServerAndLogsTheDispatchedPush()
+    {
+        string exe = Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), "GameServer.exe");
+        Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 127.0.0.1 9000 9002") { UseShellExecute = false, RedirectStandardOutput = true });
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        GameObject launcher = null;
+        try
+        {
+            Assert.Contains("listening", server.StandardOutput.ReadLine());
+            Console.SetOut(TextWriter.Synchronized(log));
+            launcher = new GameObject("GameLauncher");
+            launcher.AddComponent<GameLauncher>();
+            Pump(() => log.ToString().Contains("Dispatched messageId:PUSH"));
+            Assert.Contains("Connected to the game server", log.ToString());
+            Assert.Contains("Dispatched messageId:PUSH", log.ToString());
+        }
+        finally
+        {
+            Console.SetOut(console);
+            SocketClient.Singleton.Destroy();
+            if (launcher != null)
+                UnityEngine.Object.Destroy(launcher);
+            server.Kill();
+        }
     }
 }

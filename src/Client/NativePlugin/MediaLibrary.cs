@@ -47,7 +47,7 @@ namespace Client.NativePlugin
 
         public virtual void UploadImage(byte[] data, string key, string token, UpLoadImageCompletion onCompletion)
         {
-            JsonData settings = JsonMapper.ToObject(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "settings.json")));
+            JsonData settings = JsonMapper.ToObject(File.ReadAllText(PathUtils.CombinePath(PathUtils.StreamingAssetsWWWPath, "settings.json")));
             WWWForm form = new WWWForm();
             form.AddField("key", key);
             form.AddField("token", token);
