@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using UnityEngine;
 
-// Plays the Unity player: the start component, then the frame loop until stdin closes or the given frame count is reached.
+// Plays the Unity player: the start component, then the frame loop until the given frame count is reached, or without one until stdin closes.
 public static class Program
 {
     public static int Main(string[] args)
@@ -17,7 +17,8 @@ public static class Program
             stdinClosed = true;
         });
         reader.IsBackground = true;
-        reader.Start();
+        if (args.Length == 0)
+            reader.Start();
 
         new GameObject("GameLauncher").AddComponent<GameLauncher>();
         for (int frame = 0; frame < maxFrames && !stdinClosed; frame++)

@@ -352,7 +352,7 @@ public class SocketClient
                 int len = (length < cPackageMaxLength) ? length : cPackageMaxLength;
                 int recieveLen = mSocket.Receive(bytes, len, SocketFlags.None);
                 if (recieveLen == 0)
-                    return new byte[length];    //服务器已断开: 返回空数据, tag校验不过即重连
+                    return new byte[buffer.Length + length];    //服务器已断开: 返回空数据, tag校验不过即重连
 
                 buffer.Write(bytes, 0, recieveLen);
                 length -= recieveLen;

@@ -10,13 +10,13 @@ public class TimeLine
     internal float mLastCallback;
     internal Action<TimeLine> mCallback;
 
-    internal TimeLine(ulong id, float duration, Action<TimeLine> callback, bool clockwise)
+    internal TimeLine(ulong id, float duration, Action<TimeLine> callback, bool clockwise, int callbackInterval)
     {
         mId = id;
         mDuration = duration;
         mCallback = callback;
         Clockwise = clockwise;
-        CallbackInterval = 1000;
+        CallbackInterval = callbackInterval;
     }
 
     // milliseconds between two callbacks
@@ -74,11 +74,11 @@ public class TimerManager : MonoBehaviour
         }
     }
 
-    static TimeLine Add(float duration, Action<TimeLine> callback, bool clockwise)
+    static TimeLine Add(float duration, Action<TimeLine> callback, bool clockwise, int callbackInterval = 1000)
     {
         lock (mTimeLines)
         {
-            TimeLine timeLine = new TimeLine(++mNextId, duration, callback, clockwise);
+            TimeLine timeLine = new TimeLine(++mNextId, duration, callback, clockwise, callbackInterval);
             mTimeLines.Add(timeLine);
             return timeLine;
         }
@@ -86,9 +86,7 @@ public class TimerManager : MonoBehaviour
 
     public static ulong RegisterPermanent(long interval, Action callback)
     {
-        TimeLine timeLine = Add(float.PositiveInfinity, t => callback(), false);
-        timeLine.CallbackInterval = (int)(interval * 1000);
-        return timeLine.mId;
+        return Add(float.PositiveInfinity, t => callback(), false, (int)(interval * 1000)).mId;
     }
 
     public static TimeLine Register(long seconds, Action<TimeLine> callback, bool clockwise)
