@@ -7,8 +7,7 @@ namespace ILRuntime.Runtime.Generated
     internal unsafe partial class System_UInt32_Binding
     {
         /// <summary>
-        /// Only the one-string Parse overload is redirected; its handler lives in another part of
-        /// this partial class.
+        /// Only the one-string Parse overload is redirected.
         /// </summary>
         public static void Register(AppDomain app)
         {

@@ -13,7 +13,7 @@ namespace ILRuntime.Runtime.Generated
     {
         /// <summary>
         /// Redirects the text setter and the preferred width and height getters of the math-text
-        /// component; only the setter's handler is shown here.
+        /// component.
         /// </summary>
         public static void Register(AppDomain app)
         {

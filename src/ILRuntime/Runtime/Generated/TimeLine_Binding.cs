@@ -12,8 +12,7 @@ namespace ILRuntime.Runtime.Generated
     internal unsafe partial class TimeLine_Binding
     {
         /// <summary>
-        /// Registers five TimeLine members; handlers other than Destroy are in other parts of this
-        /// partial class.
+        /// Registers five TimeLine members.
         /// </summary>
         public static void Register(AppDomain app)
         {

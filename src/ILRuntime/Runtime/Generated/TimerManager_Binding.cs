@@ -12,8 +12,7 @@ namespace ILRuntime.Runtime.Generated
     internal unsafe partial class TimerManager_Binding
     {
         /// <summary>
-        /// Binds the static timer manager; the two Register handlers live in another part of this
-        /// partial class.
+        /// Binds the static timer manager.
         /// </summary>
         public static void Register(AppDomain app)
         {

@@ -13,8 +13,7 @@ namespace ILRuntime.Runtime.Generated
     internal unsafe partial class Tools_Binding
     {
         /// <summary>
-        /// Exposes game utility statics to scripts; only three of the six handlers are in this
-        /// part.
+        /// Exposes game utility statics to scripts.
         /// </summary>
         public static void Register(AppDomain app)
         {

@@ -29,7 +29,6 @@ namespace ILRuntime.Runtime.Generated
       method = type.GetMethod("get_rectTransform", flag, (Binder) null, param, (ParameterModifier[]) null);
       app.RegisterCLRMethodRedirection(method, new ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate(UnityEngine_UI_Graphic_Binding.get_rectTransform_1));
       param = new Type[0];
-      // get_raycastTarget is registered here, but its handler is not among the methods shown.
       method = type.GetMethod("get_raycastTarget", flag, (Binder) null, param, (ParameterModifier[]) null);
       app.RegisterCLRMethodRedirection(method, new ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate(UnityEngine_UI_Graphic_Binding.get_raycastTarget_2));
       param = new Type[0];

@@ -22,8 +22,6 @@ namespace ILRuntime.Runtime.Generated
       param = new Type[] {typeof (System.Single)};
       method = type.GetMethod("set_spacing", flag, (Binder) null, param, (ParameterModifier[]) null);
       app.RegisterCLRMethodRedirection(method, new ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate(UnityEngine_UI_HorizontalOrVerticalLayoutGroup_Binding.set_spacing_0));
-      // set_spacing_0 and get_spacing_1 are referenced here but not defined in this part of the
-      // class.
       param = new Type[0];
       method = type.GetMethod("get_spacing", flag, (Binder) null, param, (ParameterModifier[]) null);
       app.RegisterCLRMethodRedirection(method, new ILRuntime.Runtime.Enviorment.CLRRedirectionDelegate(UnityEngine_UI_HorizontalOrVerticalLayoutGroup_Binding.get_spacing_1));
