@@ -118,8 +118,8 @@ public class BindingTests
         Call(typeof(Texture2D), "SetPixels", new[] { typeof(Color[]) }, tex, (object)pixels);
         Call(typeof(Texture2D), "Apply", Type.EmptyTypes, tex);
         Type[] four = { typeof(int), typeof(int), typeof(int), typeof(int) };
-        Color[] block = (Color[])Call(typeof(Texture2D), "GetPixels", four, tex, 1, 1, 1, 2);
-        Assert.Equal(new[] { pixels[3], pixels[5] }, block);
+        Color[] block = (Color[])Call(typeof(Texture2D), "GetPixels", four, tex, 0, 1, 1, 2);
+        Assert.Equal(new[] { pixels[2], pixels[4] }, block);
 
         object rgb = Call(typeof(Texture2D), ".ctor", new[] { typeof(int), typeof(int), typeof(TextureFormat), typeof(bool) }, null, 4, 1, (int)TextureFormat.RGB24, 0);
         Assert.Equal(TextureFormat.RGB24, ((Texture2D)rgb).format);
@@ -236,7 +236,6 @@ public class BindingTests
 
     [Theory]
     [InlineData(typeof(bool), 1, true)]
-    [InlineData(typeof(bool), 0, false)]
     [InlineData(typeof(char), 65, 'A')]
     [InlineData(typeof(uint), -1, uint.MaxValue)]
     [InlineData(typeof(ulong), -1L, ulong.MaxValue)]

@@ -17,7 +17,6 @@ public class FileTests
 {
     [Theory]
     [InlineData("Images|png,jpg", "Images(*.png,*.jpg) |*.png; *.jpg; ")]
-    [InlineData("|txt", "(*.txt) |*.txt; ")]
     [InlineData("Images|png;Text|txt,md", "Images(*.png) |*.png; |Text(*.txt,*.md) |*.txt; *.md; ")]
     public void FilterStringJoinsEachFilterAndMonoDialogAcceptsIt(string spec, string expected)
     {

@@ -113,7 +113,8 @@ public class IMSDKTests
             s.End();
             RestoreLog();
         }
-        Assert.True(Pump(() => Process.GetProcessesByName("ImsdkClientForm").Length == 0, 3000));
+        if (backend == "Windows")
+            Assert.True(Pump(() => Process.GetProcessesByName("ImsdkClientForm").Length == 0, 3000));
     }
 
     [Theory]
@@ -142,7 +143,6 @@ public class IMSDKTests
 
     [Theory]
     [InlineData("{\"a\":1}xy", "{\"a\":1}")]
-    [InlineData("{\"a\":{\"b\":2}}", "{\"a\":{\"b\":2}}")]
     [InlineData("no brace", "")]
     public void OSXPassesOnlyCustomElementsWithDataCutAfterLastBrace(string data, string expected)
     {

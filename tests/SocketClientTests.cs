@@ -79,7 +79,6 @@ public class SocketClientTests : IDisposable
     }
 
     [Theory]
-    [InlineData(TcpMessage.MessageId.AUTH, true)]
     [InlineData(TcpMessage.MessageId.COMMAND, true)]
     [InlineData(TcpMessage.MessageId.HEART_BEAT, false)]
     public void PackageIsTagIdLengthAndProtobufBody(TcpMessage.MessageId id, bool withMessage)

@@ -131,5 +131,6 @@ public class SpeechTests : IDisposable
         Assert.False(engine.IsRecording());
         for (int i = 0; i < 100 && result == null; i++)
             EngineHost.Frame();
+        Assert.NotNull(result);
     }
 }

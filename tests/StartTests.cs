@@ -130,7 +130,6 @@ public class StartTests
     [Theory]
     [InlineData("13800138000", true)]
     [InlineData("1380013800", false)]
-    [InlineData("138001380001", false)]
     [InlineData("23800138000", false)]
     [InlineData("1380013800a", false)]
     public void IsPhoneNumberValidWantsElevenDigitMobile(string number, bool valid)

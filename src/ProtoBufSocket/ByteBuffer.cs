@@ -25,10 +25,6 @@ namespace ProtoBufSocket
 
         public void WriteBytes(byte[] bytes)
         {
-            if (mPosition + bytes.Length > mBuffer.Length)
-            {
-                Array.Resize(ref mBuffer, Math.Max(mBuffer.Length * 2, mPosition + bytes.Length));
-            }
             Buffer.BlockCopy(bytes, 0, mBuffer, mPosition, bytes.Length);
             mPosition += bytes.Length;
         }

@@ -50,7 +50,6 @@ namespace UnityEngine
         const string Device = "Stand-in microphone (MIC_WAV)";
         static readonly object gate = new object();
         static AudioClip clip;
-        static bool loop;
         static float[] source;
         static Stopwatch clock;
         static long written;
@@ -65,7 +64,6 @@ namespace UnityEngine
             lock (gate)
             {
                 clip = AudioClip.Create("Microphone", lengthSec * frequency, 1, frequency, false);
-                Microphone.loop = loop;
                 source = ReadWav(Environment.GetEnvironmentVariable("MIC_WAV"), frequency);
                 written = 0;
                 clock = Stopwatch.StartNew();
@@ -107,13 +105,9 @@ namespace UnityEngine
                 if (clip == null)
                     return;
                 long due = (long)(clock.Elapsed.TotalSeconds * clip.frequency);
-                if (!loop && due >= clip.samples)
-                    due = clip.samples;
                 lock (clip.data)
                     for (; written < due; written++)
                         clip.data[written % clip.samples] = written < source.Length ? source[written] : 0f;
-                if (!loop && written == clip.samples)
-                    clip = null;
             }
         }
 

@@ -141,9 +141,9 @@ namespace UnityEngine
         public static void Frame()
         {
             double now = clock.Elapsed.TotalSeconds;
-            Time.unscaledDelta = Math.Min((float)(now - lastFrame), Time.maximumDeltaTime);
+            float unscaledDelta = Math.Min((float)(now - lastFrame), 1f / 3f);   // Unity's maximumDeltaTime
             lastFrame = now;
-            Time.deltaTime = Time.unscaledDelta * Time.timeScale;
+            Time.deltaTime = unscaledDelta * Time.timeScale;
             Time.time += Time.deltaTime;
             foreach (MonoBehaviour b in Behaviours())
                 if (b.gameObject.Components.Contains(b))
@@ -194,8 +194,6 @@ namespace UnityEngine
 
     public sealed class Time
     {
-        internal static float unscaledDelta;
-
         public static float time { get; internal set; }
 
         public static float deltaTime { get; internal set; }
@@ -206,8 +204,6 @@ namespace UnityEngine
         }
 
         public static float timeScale { get; set; } = 1f;
-
-        public static float maximumDeltaTime { get; set; } = 1f / 3f;
     }
 
     public sealed class Debug
@@ -293,15 +289,8 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x { get; set; }
-        public float y { get; set; }
         public float width { get; set; }
         public float height { get; set; }
-
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x; this.y = y; this.width = width; this.height = height;
-        }
     }
 
     public class RectTransform : Component

@@ -141,19 +141,11 @@ namespace ILRuntime.Runtime.Intepreter
 
     public unsafe class ILIntepreter
     {
-        const int StackSize = 256;
-        readonly StackObject* stackBase;
         readonly List<object> mStack = new List<object>();
 
         public ILIntepreter(AppDomain domain)
         {
             AppDomain = domain;
-            stackBase = (StackObject*)Marshal.AllocHGlobal(sizeof(StackObject) * StackSize);
-        }
-
-        ~ILIntepreter()
-        {
-            Marshal.FreeHGlobal((IntPtr)stackBase);
         }
 
         public AppDomain AppDomain { get; private set; }
@@ -231,12 +223,13 @@ namespace ILRuntime.Runtime.Intepreter
         internal object Call(Enviorment.CLRRedirectionDelegate func, MethodBase method, object instance, object[] args)
         {
             bool isCtor = method is ConstructorInfo;
+            StackObject* stackBase = stackalloc StackObject[args.Length + 2];
             StackObject* esp = stackBase;
             if (!method.IsStatic && !isCtor)
                 esp = PushObject(esp, mStack, instance);
             foreach (object arg in args)
                 esp = PushObject(esp, mStack, arg);
-            StackObject* top = func(this, esp, mStack, new CLRMethod(method), isCtor);
+            StackObject* top = func(this, esp, mStack, new CLRMethod(), isCtor);
             if (top != stackBase && top != stackBase + 1)
                 throw new InvalidOperationException(method.Name + " left " + (top - stackBase) + " slots on the stack");
             if (top == stackBase)
@@ -253,12 +246,6 @@ namespace ILRuntime.CLR.Method
 {
     public class CLRMethod
     {
-        public CLRMethod(MethodBase method)
-        {
-            Method = method;
-        }
-
-        public MethodBase Method { get; private set; }
     }
 }
 

@@ -16,20 +16,16 @@ namespace Client.NativePlugin
 
     public enum TIMConvType
     {
-        kTIMConv_Invalid = 0,
-        kTIMConv_C2C = 1,
         kTIMConv_Group = 2,
     }
 
     public enum TIMElemType
     {
-        kTIMElem_Text = 0,
         kTIMElem_Custom = 3,
     }
 
     public enum TIMLogLevel
     {
-        kTIMLog_Off = 0,
         kTIMLog_Verbose = 2,
         kTIMLog_Debug = 3,
         kTIMLog_Info = 4,

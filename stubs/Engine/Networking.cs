@@ -256,15 +256,9 @@ namespace UnityEngine.Networking
             }
             catch (Exception)
             {
-                // Not an image System.Drawing reads: a blank texture, sized from a PNG header when there is one.
-                bool png = received.Length >= 24 && received[1] == 'P' && received[2] == 'N' && received[3] == 'G';
-                decoded = png ? new Texture2D(BigEndian(received, 16), BigEndian(received, 20)) : new Texture2D(8, 8);
+                // Not an image System.Drawing reads: Unity gives an 8x8 placeholder.
+                decoded = new Texture2D(8, 8);
             }
-        }
-
-        static int BigEndian(byte[] b, int i)
-        {
-            return b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3];
         }
     }
 

@@ -18,7 +18,7 @@ namespace UnityEngine
         {
             get
             {
-                string id = ReadLine("/etc/machine-id") ?? ReadLine("/var/lib/dbus/machine-id") ?? Environment.MachineName;
+                string id = File.ReadAllText("/etc/machine-id").Trim();
                 using (SHA1 sha = SHA1.Create())
                 {
                     return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(id)).Select(b => b.ToString("x2")));
@@ -31,7 +31,7 @@ namespace UnityEngine
         {
             get
             {
-                string line = File.Exists("/proc/meminfo") ? File.ReadLines("/proc/meminfo").FirstOrDefault(l => l.StartsWith("MemTotal:")) : null;
+                string line = File.ReadLines("/proc/meminfo").FirstOrDefault(l => l.StartsWith("MemTotal:"));
                 return line == null ? 0 : (int)(long.Parse(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) / 1024);
             }
         }
@@ -40,7 +40,7 @@ namespace UnityEngine
         {
             get
             {
-                string pretty = File.Exists("/etc/os-release") ? File.ReadLines("/etc/os-release").FirstOrDefault(l => l.StartsWith("PRETTY_NAME=")) : null;
+                string pretty = File.ReadLines("/etc/os-release").FirstOrDefault(l => l.StartsWith("PRETTY_NAME="));
                 string name = pretty != null ? pretty.Substring(12).Trim('"') : Environment.OSVersion.VersionString;
                 return name + (Environment.Is64BitOperatingSystem ? " 64bit" : " 32bit");
             }

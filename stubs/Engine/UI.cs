@@ -7,7 +7,6 @@ namespace UnityEngine.UI
     public class Graphic : MonoBehaviour
     {
         Color m_Color = new Color(1f, 1f, 1f, 1f);
-        bool m_Dirty;
 
         public Color color
         {
@@ -44,7 +43,6 @@ namespace UnityEngine.UI
 
         public virtual void SetAllDirty()
         {
-            m_Dirty = true;
         }
     }
 

@@ -138,27 +138,19 @@ static void on_result(int code, const char *desc, const char *json, void *funNam
 /* Each custom element of the delivered messages becomes one entry whose "data" is that element's JSON. */
 static void on_recv(const char *msgs, void *user_data)
 {
-    char *text, *data, *sender, *conv;
+    char *text, *data;
     size_t n;
     const char *pos = msgs;
     int first = 1;
     FILE *f = open_memstream(&text, &n);
     fputs("{\"funName\":\"OnRecvTimMsg\",\"result\":[", f);
     while ((data = json_str(&pos, "custom_elem_data"))) {
-        sender = field(msgs, "message_sender");
-        conv = field(msgs, "message_conv_id");
-        fprintf(f, "%s{\"sender\":", first ? "" : ",");
-        put_str(f, sender);
-        fputs(",\"convId\":", f);
-        put_str(f, conv);
-        fputs(",\"data\":", f);
+        fprintf(f, "%s{\"data\":", first ? "" : ",");
         if (data[0] == '{' || data[0] == '[') fputs(data, f);
         else put_str(f, data);
         fputc('}', f);
         first = 0;
         free(data);
-        free(sender);
-        free(conv);
     }
     fputs("]}", f);
     fclose(f);

@@ -7,8 +7,7 @@
 typedef int (*aiengine_callback)(const void *usrdata, const char *id, int type, const void *message, int size);
 
 struct aiengine {
-    int started, rate, channels, odd;
-    unsigned char carry;
+    int started, rate, channels;
     long long samples, id;
     double squares, peak;
     aiengine_callback callback;
@@ -53,19 +52,13 @@ int aiengine_start(struct aiengine *engine, const char *param, char *id, aiengin
     return 0;
 }
 
-/* Little-endian 16-bit samples; a byte left over is kept for the next call. */
+/* Little-endian 16-bit samples. */
 int aiengine_feed(struct aiengine *engine, const unsigned char *data, int size)
 {
     if (!engine || !engine->started || size < 0)
         return -1;
-    for (int i = 0; i < size; i++) {
-        if (!engine->odd) {
-            engine->carry = data[i];
-            engine->odd = 1;
-            continue;
-        }
-        double v = (short)(engine->carry | (data[i] << 8)) / 32768.0;
-        engine->odd = 0;
+    for (int i = 0; i + 1 < size; i += 2) {
+        double v = (short)(data[i] | (data[i + 1] << 8)) / 32768.0;
         engine->samples++;
         engine->squares += v * v;
         if (fabs(v) > engine->peak)

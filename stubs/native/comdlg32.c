@@ -26,15 +26,6 @@ typedef struct {
     uint32_t dwReserved, FlagsEx;
 } OPENFILENAME;
 
-/* Windows counts these offsets in characters, not UTF-8 bytes. */
-static uint16_t chars(const char *from, const char *to)
-{
-    uint16_t n = 0;
-    for (; from < to; from++)
-        n += ((unsigned char)*from & 0xC0) != 0x80;
-    return n;
-}
-
 static int answer(OPENFILENAME *ofn)
 {
     char path[4096];
@@ -55,12 +46,6 @@ static int answer(OPENFILENAME *ofn)
     if (n >= sizeof path || n + 1 > ofn->nMaxFile)
         return 0;
     memcpy(ofn->lpstrFile, path, n + 1);
-    name = strrchr(ofn->lpstrFile, '/') ? strrchr(ofn->lpstrFile, '/') + 1 : ofn->lpstrFile;
-    dot = strrchr(name, '.');
-    ofn->nFileOffset = chars(ofn->lpstrFile, name);
-    ofn->nFileExtension = dot ? chars(ofn->lpstrFile, dot + 1) : 0;
-    if (ofn->lpstrFileTitle && ofn->nMaxFileTitle > strlen(name))
-        strcpy(ofn->lpstrFileTitle, name);
     return 1;
 }
 

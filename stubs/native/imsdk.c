@@ -9,27 +9,14 @@
 typedef void (*TIMCommCallback)(int code, const char *desc, const char *json_params, void *user_data);
 typedef void (*TIMRecvNewMsgCallback)(const char *json_msg_array, void *user_data);
 typedef void (*TIMKickedOfflineCallback)(void *user_data);
-typedef void (*TIMLogCallback)(int level, const char *log, void *user_data);
 
 enum { TIM_SUCC = 0, TIM_ERR_SDKUNINIT = -1, TIM_ERR_NOTLOGIN = -2, TIM_ERR_JSON = -3, TIM_ERR_PARAM = -4,
        TIM_ERR_CONV = -5 };
-enum { kTIMLog_Info = 4 };
 
 static int inited, msgSeq;
 static char *user;
 static struct { TIMRecvNewMsgCallback cb; void *ud; } recv[16];
 static int nrecv;
-static TIMKickedOfflineCallback kicked;
-static void *kickedData;
-static TIMLogCallback logCb;
-static void *logData;
-
-static void tim_log(const char *what, const char *arg, int code)
-{
-    char line[256];
-    snprintf(line, sizeof line, "%s %s code %d", what, arg ? arg : "", code);
-    if (logCb) logCb(kTIMLog_Info, line, logData);
-}
 
 int TIMSetConfig(const char *json_config, TIMCommCallback cb, void *user_data)
 {
@@ -41,7 +28,6 @@ int TIMSetConfig(const char *json_config, TIMCommCallback cb, void *user_data)
 int TIMInit(int sdk_app_id, const char *json_sdk_config)
 {
     inited = sdk_app_id != 0;
-    tim_log("TIMInit", json_sdk_config, inited ? TIM_SUCC : TIM_ERR_PARAM);
     return inited ? TIM_SUCC : TIM_ERR_PARAM;
 }
 
@@ -61,7 +47,6 @@ const char *TIMGetSDKVersion(void)
 int TIMLogin(const char *user_id, const char *user_sig, TIMCommCallback cb, void *user_data)
 {
     int code = !inited ? TIM_ERR_SDKUNINIT : !user_id || !*user_id || !user_sig || !*user_sig ? TIM_ERR_PARAM : TIM_SUCC;
-    tim_log("TIMLogin", user_id, code);
     if (code != TIM_SUCC) return code;
     free(user);
     user = strdup(user_id);
@@ -72,7 +57,6 @@ int TIMLogin(const char *user_id, const char *user_sig, TIMCommCallback cb, void
 int TIMLogout(TIMCommCallback cb, void *user_data)
 {
     if (!user) return TIM_ERR_NOTLOGIN;
-    tim_log("TIMLogout", user, TIM_SUCC);
     free(user);
     user = NULL;
     if (cb) cb(TIM_SUCC, "", "", user_data);
@@ -87,25 +71,9 @@ void TIMAddRecvNewMsgCallback(TIMRecvNewMsgCallback cb, void *user_data)
     }
 }
 
-void TIMRemoveRecvNewMsgCallback(TIMRecvNewMsgCallback cb)
-{
-    for (int i = 0; i < nrecv; i++)
-        if (recv[i].cb == cb) {
-            memmove(&recv[i], &recv[i + 1], (--nrecv - i) * sizeof recv[0]);
-            i--;
-        }
-}
-
+/* Nobody else logs in as this user here, so the service never kicks the session off. */
 void TIMSetKickedOfflineCallback(TIMKickedOfflineCallback cb, void *user_data)
 {
-    kicked = cb;
-    kickedData = user_data;
-}
-
-void TIMSetLogCallback(TIMLogCallback cb, void *user_data)
-{
-    logCb = cb;
-    logData = user_data;
 }
 
 /* The service stamps the message (sender, id, server time) and hands it to every member. */
@@ -122,7 +90,6 @@ int TIMMsgSendNewMsg(const char *conv_id, int conv_type, const char *json_msg_pa
         *p++ = *u;
     }
     p += sprintf(p, "\"%s%s", json_msg_param[1] == '}' ? "" : ",", json_msg_param + 1);
-    tim_log("TIMMsgSendNewMsg", conv_id, TIM_SUCC);
     if (cb) cb(TIM_SUCC, "", msg, user_data);
     char *array = malloc(strlen(msg) + 3);
     sprintf(array, "[%s]", msg);
