@@ -118,7 +118,7 @@ public class SocketClient
             {
                 return null;
             }
-            return netHost.AddressList[0];
+            return Array.Find(netHost.AddressList, address => address.AddressFamily == AddressFamily.InterNetwork);
         }
         catch (System.Exception ex)
         {
@@ -267,20 +267,17 @@ public class SocketClient
         }
         catch (SocketException e)
         {
-            //10035 == WSAEWOULDBLOCK错误码
+            //10035 == WSAEWOULDBLOCK错误码: 包留在队首, 由发送线程重发
             if (e.NativeErrorCode.Equals(10035))
             {
-                Send(bytes);
+                return;
             }
             else
             {
                 Loom.QueueOnMainThread(CallClientNetError);
             }
         }
-        finally
-        {
-            mSendList.RemoveAt(0);
-        }
+        mSendList.RemoveAt(0);
     }
 
     // 轮询接受数据(接受数据为线程安全的)队列 并处理相关协议
@@ -326,6 +323,7 @@ public class SocketClient
                         message = new TcpMessage((TcpMessage.MessageId)messageId, ProtoBufSocket.ProtobufSerilizer.DeSerialize<SCCommonMessage>(GetBytesReceive(length)));
                         break;
                 default:
+                    GetBytesReceive(length);
                     LogUtils.LogError("Process Tcp Msg Error! Msg id is " + messageId.ToString());
                     break;
             }
@@ -350,9 +348,17 @@ public class SocketClient
             while (length > 0)
             {
                 int len = (length < cPackageMaxLength) ? length : cPackageMaxLength;
-                int recieveLen = mSocket.Receive(bytes, len, SocketFlags.None);
+                int recieveLen = 0;
+                try
+                {
+                    recieveLen = mSocket.Receive(bytes, len, SocketFlags.None);
+                }
+                catch (SocketException e)
+                {
+                    LogUtils.LogException(e);
+                }
                 if (recieveLen == 0)
-                    return new byte[buffer.Length + length];    //服务器已断开: 返回空数据, tag校验不过即重连
+                    return new byte[buffer.Length + length];    //服务器已断开或连接被重置: 返回空数据, tag校验不过即重连
 
                 buffer.Write(bytes, 0, recieveLen);
                 length -= recieveLen;
@@ -386,8 +392,7 @@ public class SocketClient
 			PingPongData.WriteInt(4);
 			
 			mSocket.Blocking = false;
-			int sentBytesCount = mSocket.Send(PingPongData.GetBytes(), 0, SocketFlags.None);
-			isConnected = (sentBytesCount == 0) ? false : true;
+			mSocket.Send(PingPongData.GetBytes(), 0, SocketFlags.None);     //发送0字节: 不抛异常即为连接
 		}
 		catch(SocketException e)
 		{

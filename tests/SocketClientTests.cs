@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -78,14 +79,19 @@ public class SocketClientTests : IDisposable
         return IPAddress.NetworkToHostOrder(BitConverter.ToInt32(frame, at));
     }
 
+    byte[] Frame(TcpMessage message)
+    {
+        MethodInfo build = typeof(SocketClient).GetMethod("BuildPackage", BindingFlags.NonPublic | BindingFlags.Instance);
+        return (byte[])build.Invoke(client, new object[] { message });
+    }
+
     [Theory]
     [InlineData(TcpMessage.MessageId.COMMAND, true)]
     [InlineData(TcpMessage.MessageId.HEART_BEAT, false)]
     public void PackageIsTagIdLengthAndProtobufBody(TcpMessage.MessageId id, bool withMessage)
     {
         SCCommonMessage sent = withMessage ? new SCCommonMessage { code = 300, msg = "登录", data = "{\"user\":\"u1\"}" } : null;
-        MethodInfo build = typeof(SocketClient).GetMethod("BuildPackage", BindingFlags.NonPublic | BindingFlags.Instance);
-        byte[] frame = (byte[])build.Invoke(client, new object[] { new TcpMessage(id, sent) });
+        byte[] frame = Frame(new TcpMessage(id, sent));
 
         Assert.Equal(new[] { 0x24, 0x82, 0x45, 0x57 }, new int[] { frame[0], frame[1], frame[2], frame[3] });
         Assert.Equal((int)id, Int(frame, 4));
@@ -167,5 +173,48 @@ public class SocketClientTests : IDisposable
         Assert.Equal(new[] { "{\"funName\":\"NetError\",\"methodName\":\"AIStudent\"}" }, calls);
         Assert.Equal(3, failures);
         Assert.InRange(watch.Elapsed.TotalSeconds, 9, 20);
+    }
+
+    [Fact]
+    public void UnknownMessageIdIsSkippedWithItsBody()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 9150);
+        listener.Start();
+        try
+        {
+            List<TcpMessage> got = new List<TcpMessage>();
+            Assert.True(client.Connect("127.0.0.1", 9150, null, null, got.Add));
+            using (Socket peer = listener.AcceptSocket())
+            {
+                peer.Send(Frame(new TcpMessage(TcpMessage.MessageId.HEART_BEAT, new SCCommonMessage { msg = "pong" })));
+                peer.Send(Frame(new TcpMessage(TcpMessage.MessageId.PUSH, new SCPushMessage { data = "after" })));
+                Assert.True(Wait(() => got.Count > 0, 5));
+            }
+            Assert.Equal("after", ((SCPushMessage)got[0].message).data);
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
+
+    [Fact]
+    public void ConnectionResetWhileReceivingReconnects()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 9160);
+        listener.Start();
+        try
+        {
+            Assert.True(client.Connect("127.0.0.1", 9160, null, null, m => { }));
+            Socket peer = listener.AcceptSocket();
+            Thread.Sleep(200);
+            peer.LingerState = new LingerOption(true, 0);
+            peer.Close();
+            Assert.True(Wait(() => listener.Pending(), 10));
+        }
+        finally
+        {
+            listener.Stop();
+        }
     }
 }
