@@ -59,8 +59,10 @@ public class SpeechTests : IDisposable
         Assert.Equal(r.BaseStream.Length, r.BaseStream.Position);
     }
 
-    [Fact]
-    public void StopRecordingKeepsOnlyTheCapturedSamples()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void StopRecordingKeepsOnlyTheCapturedSamples(bool changeDevice)
     {
         GameObject go = new GameObject("SpeechTests");
         try
@@ -68,6 +70,8 @@ public class SpeechTests : IDisposable
             Mic mic = go.AddComponent<Mic>();
             Stopwatch outer = Stopwatch.StartNew();
             mic.StartRecording();
+            if (changeDevice)
+                mic.ChangeDevice(0);
             Stopwatch inner = Stopwatch.StartNew();
             Thread.Sleep(300);
             long least = (long)(inner.Elapsed.TotalSeconds * 16000);
@@ -132,5 +136,16 @@ public class SpeechTests : IDisposable
         for (int i = 0; i < 100 && result == null; i++)
             EngineHost.Frame();
         Assert.NotNull(result);
+    }
+
+    [Fact]
+    public void ChivoxStopEndsTheRecordingWhenTheSessionFailsToStart()
+    {
+        // No ChivoxNew: the native start refuses a null engine.
+        ChivoxEngineNative native = new ChivoxEngineNative();
+        native.ChivoxStart(Param, null);
+        Assert.Equal(-1, native.ChivoxStop());
+        Assert.False(native.IsRecording());
+        Assert.False(Microphone.IsRecording(Mic.Singleton.CurrentDeviceName));
     }
 }

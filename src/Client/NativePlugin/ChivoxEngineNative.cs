@@ -20,7 +20,7 @@ namespace Client.NativePlugin
         /// pointer.
         /// </summary>
         public delegate int aiengine_callback(IntPtr usrdata, [MarshalAs(UnmanagedType.LPStr)]string id, int type, IntPtr message, int size);
-        static aiengine_callback cgl;
+        static aiengine_callback cgl = OnAIEngineCallBack;
 
         [DllImport(mLibName)]
         public static extern int aiengine_opt(IntPtr engine, int opt, byte[] data, int size);
@@ -91,10 +91,14 @@ namespace Client.NativePlugin
 
         public override int ChivoxStop()
         {
-            // The session opens only once recording ends. A non-zero start result returns -1
-            // before any audio is fed.
-            if (aiengine_start(mEngine, mStartParam, new byte[] { }, OnAIEngineCallBack, new IntPtr()) != 0)
+            // The session opens only once recording ends. A non-zero start result ends the
+            // recording and returns -1 before any audio is fed. The callback is kept in cgl,
+            // because the engine calls it after this call returns.
+            if (aiengine_start(mEngine, mStartParam, new byte[] { }, cgl, new IntPtr()) != 0)
+            {
+                Mic.Singleton.StopRecording();
                 return -1;
+            }
 
             using (MemoryStream stream = Mic.Singleton.StopRecording())
             {

@@ -82,7 +82,7 @@ namespace Client.UniMic
         {
             Microphone.End(CurrentDeviceName);
             CurrentDeviceIndex = index;
-            Microphone.Start(CurrentDeviceName, true, 60, Frequency);
+            CurrentClip = Microphone.Start(CurrentDeviceName, true, 60, Frequency);
         }
 
         //开始录音
@@ -96,9 +96,8 @@ namespace Client.UniMic
             // Looping clip: after maxClipLength seconds the write position wraps back to the
             // start.
             CurrentClip = Microphone.Start(CurrentDeviceName, true, maxClipLength, Frequency);
-            // Divides before multiplying: 16000 / 1000 * 10 = 160 per channel, times the channel
-            // count.
-            Sample = new float[Frequency / 1000 * SampleDurationMS * CurrentClip.channels];
+            // SampleLen per channel (16000 * 10 / 1000 = 160), times the channel count.
+            Sample = new float[SampleLen * CurrentClip.channels];
         }
 
         //结束录音
