@@ -12,7 +12,7 @@ public class IMSDKTests
     class Session
     {
         public Action<Action<string>> SetCallback;
-        public Action<string, string, Action> Login;
+        public Func<string, string, Action, TIMResult> Login;
         public Action<string> Send;
         public Action Version, Logout, End;
         public Func<bool> Ready = () => true;
@@ -65,7 +65,7 @@ public class IMSDKTests
             return new Session
             {
                 Ready = () => Logged(log, "TIMInit code 0"),
-                SetCallback = im.SetMessageCallback, Login = im.TimLogin, Send = m => im.SendMessage("group1", m),
+                SetCallback = im.SetMessageCallback, Login = (u, sig, a) => { im.TimLogin(u, sig, a); return TIMResult.TIM_SUCC; }, Send = m => im.SendMessage("group1", m),
                 Version = im.TIMGetSDKVersion, Logout = im.TimLogOut,
                 End = () => { im.TimUnInit(); UnityEngine.Object.Destroy(im.gameObject); }
             };
@@ -74,7 +74,7 @@ public class IMSDKTests
         Assert.Equal(TIMResult.TIM_SUCC, native.TimInit(1400000001, backend == "OSX" ? "{}" : "account"));
         return new Session
         {
-            SetCallback = native.SetMessageCallback, Login = (u, s, a) => native.TimLogin(u, s, a),
+            SetCallback = native.SetMessageCallback, Login = native.TimLogin,
             Send = m => native.SendMessage("group1", TIMConvType.kTIMConv_Group, m),
             Version = () => native.TIMGetVersion(), Logout = () => native.TimLogout(), End = () => native.TimUnInit()
         };
@@ -129,10 +129,12 @@ public class IMSDKTests
         {
             Assert.True(Pump(s.Ready));
             bool completed = false;
-            s.Login("alice", "", () => completed = true);
+            TIMResult result = s.Login("alice", "", () => completed = true);
             Assert.True(Pump(() => Logged(log, backend == "Windows" ? "TIMLogin code -4" : "TimLogin Failed Code is TIM_ERR_PARAM")));
             Pump(() => false, 300);
             Assert.False(completed);
+            if (backend != "Windows")
+                Assert.Equal(TIMResult.TIM_ERR_PARAM, result);
         }
         finally
         {

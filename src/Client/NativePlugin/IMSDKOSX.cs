@@ -21,6 +21,9 @@ namespace Client.NativePlugin
         private static string mUsersig;
 
         private static Action mComplete;
+        // Kept for the native library, which calls them after the constructor returns.
+        private static TIMRecvNewMsgCallback mRecvCallback = OnReceiveMessage;
+        private static TIMKickedOfflineCallback mKickedOfflineCallback = OnKickOff;
         
         [DllImport(mLibName, EntryPoint = "TIMInit", CallingConvention = CallingConvention.Cdecl)]
         public static extern int TIMInit(int appId, string sdkConfig);
@@ -59,8 +62,8 @@ namespace Client.NativePlugin
         {
             // The receive and kicked-offline callbacks are registered when the object is built,
             // before TimInit is called.
-            TIMAddRecvNewMsgCallback(OnReceiveMessage, IntPtr.Zero);
-            TIMSetKickedOfflineCallback(OnKickOff, IntPtr.Zero);
+            TIMAddRecvNewMsgCallback(mRecvCallback, IntPtr.Zero);
+            TIMSetKickedOfflineCallback(mKickedOfflineCallback, IntPtr.Zero);
         }
         
         public override TIMResult TimInit(int appId, string sdkConfig)
@@ -102,14 +105,14 @@ namespace Client.NativePlugin
             LogUtils.Log("userSig  :" + (string.IsNullOrEmpty(userSig) ? string.Empty : "***"));
             mUserid = userId;
             mUsersig = userSig;
-            // A failed login request is only logged. This method returns TIM_SUCC in every case.
+            // A failed login request is logged, and its code is returned.
             TIMResult result = (TIMResult)TIMLogin(userId, userSig, OnLoginCallback, IntPtr.Zero);
             if(result != TIMResult.TIM_SUCC)
             {
                 LogUtils.LogError(string.Format("TimLogin Failed Code is {0}", result));
             }
 
-            return TIMResult.TIM_SUCC;
+            return result;
         }
         
         public override TIMResult TimLogout()

@@ -16,6 +16,8 @@ namespace Client.NativePlugin
         const string mLibName = "timwarpper";
 
         private static Action<string> mMessageAction;
+        // Kept for the native library, which calls it after the constructor returns.
+        private static TIMRecvNewMsgCallback mRecvCallback = OnReceiveMessage;
         
         [DllImport(mLibName, EntryPoint = "_TIMInit", CallingConvention = CallingConvention.Cdecl)]
         public static extern int _TIMInit(int appId, string accountType, System.IntPtr userData);
@@ -41,7 +43,7 @@ namespace Client.NativePlugin
         public IMSDKWin32()
         {
             // The receive callback is registered when the object is built.
-            _TIMAddRecvNewMsgCallback(OnReceiveMessage, IntPtr.Zero);
+            _TIMAddRecvNewMsgCallback(mRecvCallback, IntPtr.Zero);
         }
         
         public override TIMResult TimInit(int appId, string accountType)
@@ -59,7 +61,7 @@ namespace Client.NativePlugin
         public override TIMResult TimLogin(string userId, string userSig, Action action)
         {
             // The login result is synchronous: the completion action runs on the main thread after
-            // a successful login. A failed request is logged, and TIM_SUCC is still returned.
+            // a successful login. A failed request is logged, and its code is returned.
             TIMResult result = (TIMResult)_TIMLogin(userId, userSig, IntPtr.Zero);
 
             if (result != TIMResult.TIM_SUCC)
@@ -71,7 +73,7 @@ namespace Client.NativePlugin
                 Loom.QueueOnMainThread(action);
             }
 
-            return TIMResult.TIM_SUCC;
+            return result;
         }
         
         public override TIMResult TimLogout()
