@@ -9,7 +9,6 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <sys/mman.h>
 #include <sys/socket.h>
 #include <sys/stat.h>
 #include <sys/un.h>
@@ -17,7 +16,7 @@
 
 typedef struct { intptr_t dwData; int cbData; char *lpData; } COPYDATASTRUCT;
 typedef struct { int64_t lParam, wParam; uint32_t message; int64_t hwnd; } CWPSTRUCT; /* x64 layout */
-typedef int (*HOOKPROC)(int nCode, int wParam, int lParam);
+typedef int (*HOOKPROC)(int nCode, intptr_t wParam, intptr_t lParam);
 typedef intptr_t (*WNDPROC)(intptr_t hwnd, CWPSTRUCT *msg, int senderHwnd);
 struct header { uint32_t msg; int32_t sender; int64_t wParam, dwData; int32_t cbData; };
 
@@ -89,18 +88,6 @@ intptr_t SendMessage(intptr_t hwnd, unsigned msg, int wParam, COPYDATASTRUCT *cd
     return (intptr_t)result;
 }
 
-/* Memory below 2^31, where a 32-bit lParam can point. */
-static void *low_alloc(size_t n)
-{
-    for (uintptr_t a = 0x10000000; a + n < 0x80000000u; a += 0x1000000) {
-        void *p = mmap((void *)a, n, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, -1, 0);
-        if (p == MAP_FAILED) return NULL;
-        if ((uintptr_t)p + n <= 0x80000000u) return p;
-        munmap(p, n);
-    }
-    return NULL;
-}
-
 /* Registers a window of this process (hwnd = pid) and returns its listening socket. */
 int CreateWindowSocket(const char *title)
 {
@@ -130,7 +117,7 @@ void RunWindow(int lfd, WNDPROC proc)
         if (fd < 0) break;
         if (io_all(fd, &h, sizeof h, 0) == 0 && h.cbData >= 0) {
             size_t size = 64 + h.cbData + 1;
-            char *m = low_alloc(size);
+            char *m = malloc(size);
             CWPSTRUCT *cwp = (CWPSTRUCT *)m;
             COPYDATASTRUCT *cds = (COPYDATASTRUCT *)(m + 32);
             if (m && io_all(fd, m + 64, h.cbData, 0) == 0) {
@@ -141,7 +128,7 @@ void RunWindow(int lfd, WNDPROC proc)
                 int64_t r = proc(getpid(), cwp, h.sender);
                 io_all(fd, &r, sizeof r, 1);
             }
-            if (m) munmap(m, size);
+            free(m);
         }
         close(fd);
     }
@@ -166,7 +153,7 @@ static HOOKPROC next_hook(int id)
     return fn;
 }
 
-int CallNextHookEx(int idHook, int nCode, int wParam, int lParam)
+int CallNextHookEx(int idHook, int nCode, intptr_t wParam, intptr_t lParam)
 {
     HOOKPROC fn = next_hook(idHook);
     return fn ? fn(nCode, wParam, lParam) : 0;
@@ -175,7 +162,7 @@ int CallNextHookEx(int idHook, int nCode, int wParam, int lParam)
 static void *call_hooks(void *msg)
 {
     inHook = 1;
-    return (void *)(intptr_t)CallNextHookEx(0, 0, 0, (int)(intptr_t)msg);
+    return (void *)(intptr_t)CallNextHookEx(0, 0, 0, (intptr_t)msg);
 }
 
 /* Each message is handed to the hooks on a thread of its own that then ends, so that no thread the

@@ -42,7 +42,7 @@ namespace Client.NativePlugin
             {
                 try
                 {
-                    if (!item.HasExited && item.ProcessName == processName)
+                    if (item.ProcessName == processName && !item.HasExited)
                     {
                         item.Kill();
                     }
@@ -65,6 +65,7 @@ namespace Client.NativePlugin
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             p.Start();
+            p.Dispose();
         }
         
         public override TIMResult TimInit(int appId, string sdkConfig)

@@ -11,7 +11,7 @@ namespace Client.NativePlugin
         [StructLayout(LayoutKind.Sequential)]
         public struct CWPSTRUCT
         {
-            public int lparam;
+            public IntPtr lparam;
             public int wparam;
             public uint message;
             public IntPtr hwnd;   //应用程序进程返回消息发送到的窗口句柄 
@@ -24,11 +24,11 @@ namespace Client.NativePlugin
         public static extern bool UnhookWindowsHookEx(int idHook);
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        public static extern int CallNextHookEx(int idHook, int nCode, int wParam, int lParam);
+        public static extern int CallNextHookEx(int idHook, int nCode, IntPtr wParam, IntPtr lParam);
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int GetWindowThreadProcessId(System.IntPtr hwnd, out int ID);
 
-        public delegate int HookProc(int nCode, int wParam, int lParam);
+        public delegate int HookProc(int nCode, IntPtr wParam, IntPtr lParam);
         const int WH_CALLWNDPROC = 4;
         private Action<string> mRecvAction;
 
@@ -92,16 +92,16 @@ namespace Client.NativePlugin
         /// Hook callback: forwards the text of copy-data messages to the receive action, then
         /// passes every message down the chain.
         /// </summary>
-        int Hook(int nCode, int wParam, int lParam)
+        int Hook(int nCode, IntPtr wParam, IntPtr lParam)
         {
             try
             {
-                IntPtr msg = new IntPtr(lParam);
+                IntPtr msg = lParam;
                 CWPSTRUCT s = ((CWPSTRUCT)Marshal.PtrToStructure(msg, typeof(CWPSTRUCT)));
                 // 74 equals 0x004A, the WM_COPYDATA value the sender uses.
                 if ((int)s.hwnd == 74)
                 {
-                    COPYDATASTRUCT data = (COPYDATASTRUCT)Marshal.PtrToStructure((IntPtr)s.lparam, typeof(COPYDATASTRUCT));
+                    COPYDATASTRUCT data = (COPYDATASTRUCT)Marshal.PtrToStructure(s.lparam, typeof(COPYDATASTRUCT));
                     if (this.mRecvAction != null)
                     {
                         this.mRecvAction(data.lpData);

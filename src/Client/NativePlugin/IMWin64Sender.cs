@@ -32,7 +32,11 @@ namespace Client.NativePlugin
             // found again.
             hWndPalaz = FindWindow(null, "ImsdkClientForm");
             // The current process handle travels as wParam.
-            IntPtr handle = Process.GetCurrentProcess().Handle;
+            IntPtr handle;
+            using (Process current = Process.GetCurrentProcess())
+            {
+                handle = current.Handle;
+            }
 
             COPYDATASTRUCT info = new COPYDATASTRUCT();
             // Byte count in the system default encoding plus one for the terminating null, e.g.
