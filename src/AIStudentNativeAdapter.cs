@@ -13,7 +13,7 @@ public class AIStudentNativeAdapter : INative
 
     public void SetVideo()
     {
-        VideoPlayer videoPlayer = new VideoPlayer();
+        VideoPlayer videoPlayer = new GameObject("VideoPlayer").AddComponent<VideoPlayer>();
         videoPlayer.url = string.Empty;
 
     }
