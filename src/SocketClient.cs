@@ -267,8 +267,8 @@ public class SocketClient
         }
         catch (SocketException e)
         {
-            //10035 == WSAEWOULDBLOCK错误码: 包留在队首, 由发送线程重发
-            if (e.NativeErrorCode.Equals(10035))
+            //WSAEWOULDBLOCK错误码: 包留在队首, 由发送线程重发
+            if (e.NativeErrorCode.Equals((int)SocketError.WouldBlock))
             {
                 return;
             }
@@ -300,8 +300,8 @@ public class SocketClient
                 break;
             }
 
-            byte[] bytean = GetBytesReceive(4);
-            int messageId = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bytean, 0));
+            byte[] bytesMessageId = GetBytesReceive(4);
+            int messageId = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bytesMessageId, 0));
 
             byte[] bytesLength = GetBytesReceive(4);
             int length = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bytesLength, 0));
@@ -396,7 +396,7 @@ public class SocketClient
 		}
 		catch(SocketException e)
 		{
-			isConnected = (e.NativeErrorCode.Equals(10035));
+			isConnected = (e.NativeErrorCode.Equals((int)SocketError.WouldBlock));
 		}
 		finally
 		{
@@ -412,8 +412,7 @@ public class SocketClient
 
         ++mReconnectTime;
 
-        bool isConnect = false;
-		isConnect = Connect(mUrl, mPort, ConnectSuccessAction,ConnectFailedAction,disPatcherAction);
+        bool isConnect = Connect(mUrl, mPort, ConnectSuccessAction,ConnectFailedAction,disPatcherAction);
 
         if (!isConnect)
         {
