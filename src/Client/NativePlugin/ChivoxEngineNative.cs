@@ -51,14 +51,14 @@ namespace Client.NativePlugin
             // returns.
             byte[] buf = new byte[size];
             System.Runtime.InteropServices.Marshal.Copy(msg, buf, 0, size);
-            string strstr = System.Text.Encoding.Default.GetString(buf);
+            string result = System.Text.Encoding.Default.GetString(buf);
 
 
             Loom.QueueOnMainThread(() =>
             {
                 // Drops everything after the last '}'. With no '}', the index is -1 and an empty
                 // string is passed on.
-                ChivoxEngine.Singleton.OnCallBack(strstr.Substring(0, strstr.LastIndexOf("}") + 1));
+                ChivoxEngine.Singleton.OnCallBack(result.Substring(0, result.LastIndexOf("}") + 1));
             });
 
             return 0;
@@ -112,7 +112,7 @@ namespace Client.NativePlugin
                 // Skips the 44-byte canonical WAV header so only PCM samples reach the engine.
                 stream.Seek(44, SeekOrigin.Begin);
                 //需要按大小去读wav的文件，否则最后会把空的数据写进去，引擎会当成噪音
-                int length = (int)stream.Length;
+                int length;
                 // E.g. 32000 bytes of PCM go out as 31 full blocks and one of 256.
                 while ((length = stream.Read(read, 0, 1024)) > 0)
                 {
