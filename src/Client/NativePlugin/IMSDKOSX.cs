@@ -43,7 +43,7 @@ namespace Client.NativePlugin
         [DllImport(mLibName, EntryPoint = "TIMSetConfig", CallingConvention = CallingConvention.Cdecl)]
         public static extern int TIMSetConfig(string jsonConfig, TIMCommCallback cb, System.IntPtr userData);
         
-        [DllImport("imsdk", EntryPoint = "TIMMsgSendNewMsg", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(mLibName, EntryPoint = "TIMMsgSendNewMsg", CallingConvention = CallingConvention.Cdecl)]
         public static extern int TIMMsgSendNewMsg(string convId, int convType, string jsonParam, TIMCommCallback cb, System.IntPtr userData);
         
         [DllImport(mLibName, EntryPoint = "TIMAddRecvNewMsgCallback", CallingConvention = CallingConvention.Cdecl)]
@@ -72,7 +72,7 @@ namespace Client.NativePlugin
             // receipts off. If TIMSetConfig fails, TIMInit is not called and that failure code is
             // returned.
             JsonData logConfigjson = new JsonData();
-            logConfigjson["set_config_log_level"] = (int)0;
+            logConfigjson["set_config_log_level"] = 0;
             logConfigjson["set_config_is_log_output_console"] = false;
             
             JsonData userConfig = new JsonData();
@@ -160,10 +160,8 @@ namespace Client.NativePlugin
         /// </summary>
         private ulong ConvertDateTimeToUTC(DateTime time)
         {
-            ulong ret = 0;
             DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            ret = (ulong)(time - dt).TotalMilliseconds;
-            return ret;
+            return (ulong)(time - dt).TotalMilliseconds;
         }
         
         public override void SetMessageCallback(Action<string> message)

@@ -147,9 +147,9 @@ namespace Client.NativePlugin
             JsonData json = JsonMapper.ToObject(msg);
             // Replies name the function under "funName", while requests use "funcName". Unknown
             // names are ignored.
-            var result = json["funName"].ToString();
+            var funName = json["funName"].ToString();
             
-            switch (result)
+            switch (funName)
             {
                 case "TIMInit":
                 case "TIMUninit":

@@ -63,14 +63,14 @@ namespace Client.NativePlugin
         {
             // The handle kept in gc holds this delegate alive so the native hook never calls into
             // a collected delegate.
-            HookProc RY = new HookProc(Hook);
+            HookProc hookProc = new HookProc(Hook);
             // The hook is bound to the current thread only, so just messages sent to this thread's
             // windows are seen.
-            idHook = SetWindowsHookEx(WH_CALLWNDPROC, RY, IntPtr.Zero, (uint)AppDomain.GetCurrentThreadId());
+            idHook = SetWindowsHookEx(WH_CALLWNDPROC, hookProc, IntPtr.Zero, (uint)AppDomain.GetCurrentThreadId());
             if (idHook > 0)
             {
                 isHook = true;
-                gc = GCHandle.Alloc(RY);
+                gc = GCHandle.Alloc(hookProc);
             }
             else
             {
@@ -96,10 +96,8 @@ namespace Client.NativePlugin
         {
             try
             {
-                IntPtr msg = lParam;
-                CWPSTRUCT s = ((CWPSTRUCT)Marshal.PtrToStructure(msg, typeof(CWPSTRUCT)));
-                // 74 equals 0x004A, the WM_COPYDATA value the sender uses.
-                if ((int)s.hwnd == 74)
+                CWPSTRUCT s = (CWPSTRUCT)Marshal.PtrToStructure(lParam, typeof(CWPSTRUCT));
+                if ((int)s.hwnd == IMWin64Sender.WM_COPYDATA)
                 {
                     COPYDATASTRUCT data = (COPYDATASTRUCT)Marshal.PtrToStructure(s.lparam, typeof(COPYDATASTRUCT));
                     if (this.mRecvAction != null)

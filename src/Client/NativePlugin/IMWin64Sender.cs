@@ -19,7 +19,7 @@ namespace Client.NativePlugin
 
         const int IDT_ASYNCHRONISM = 513;
 
-        const uint WM_COPYDATA = 0x004A;
+        internal const uint WM_COPYDATA = 0x004A;
         const ushort IPC_CMD_GF_SOCKET = 1;
         const ushort IPC_SUB_GF_SOCKET_SEND	=	1;
         const int IPC_SUB_GF_CLIENT_READY = 1;
