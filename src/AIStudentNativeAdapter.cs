@@ -6,7 +6,7 @@ public class AIStudentNativeAdapter : INative
     /// <summary>
     /// Always returns an empty string and ignores every argument.
     /// </summary>
-    public string CallClientFunc(string funNmae, string methodName, params object[] args)
+    public string CallClientFunc(string funName, string methodName, params object[] args)
     {
         return string.Empty;
     }

@@ -1,6 +1,6 @@
 public interface INative
 {
-    string CallClientFunc(string funNmae, string methodName, params object[] args);
+    string CallClientFunc(string funName, string methodName, params object[] args);
 
     void SetVideo();
 }

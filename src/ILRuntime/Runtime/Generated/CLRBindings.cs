@@ -142,8 +142,8 @@ namespace ILRuntime.Runtime.Generated
 
             // The clip comes from the request passed in, so that request is expected to have
             // finished downloading with an audio handler attached.
-            var ___result = UnityEngine.Networking.DownloadHandlerAudioClip.GetContent(unityWebRequest);
-            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, ___result);
+            var result_of_this_method = UnityEngine.Networking.DownloadHandlerAudioClip.GetContent(unityWebRequest);
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
         }
     }
 
