@@ -37,19 +37,6 @@ public class BindingTests
         return app.Invoke(M(type, name, args), instance, values);
     }
 
-    static bool Pump(Func<bool> done, double seconds)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            if (watch.Elapsed.TotalSeconds > seconds)
-                return false;
-            EngineHost.Frame();
-            Thread.Sleep(10);
-        }
-        return true;
-    }
-
     [Fact]
     public void InitializeRegistersEveryBindingWithNoMemberMissing()
     {
@@ -101,7 +88,7 @@ public class BindingTests
         Call(typeof(TimeLine), "set_CallbackInterval", new[] { typeof(int) }, timeLine, 100);
         Assert.Equal(false, Call(typeof(TimeLine), "get_Clockwise", Type.EmptyTypes, timeLine));
         Assert.InRange((float)Call(typeof(TimeLine), "get_Countdown", Type.EmptyTypes, timeLine), 0.2f, 0.3f);
-        Assert.True(Pump(() => (bool)Call(typeof(TimeLine), "IsEnd", Type.EmptyTypes, timeLine), 5));
+        Assert.True(TestHost.Pump(() => (bool)Call(typeof(TimeLine), "IsEnd", Type.EmptyTypes, timeLine), 5));
         Assert.Equal(0f, Call(typeof(TimeLine), "get_Countdown", Type.EmptyTypes, timeLine));
         Assert.InRange(calls, 2, 4);
     }
@@ -129,16 +116,14 @@ public class BindingTests
     [Fact]
     public void UnityWebRequestGetReachesIsDoneWithTheServersData()
     {
-        string exe = Path.Combine(Path.GetDirectoryName(typeof(BindingTests).Assembly.Location), "GameServer.exe");
-        Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 127.0.0.1 9400 9401") { UseShellExecute = false, RedirectStandardOutput = true });
+        Process server = TestHost.StartGameServer(9400, 9401);
         try
         {
-            Assert.True(Pump(() => Listening(9401), 15));
             Type web = typeof(UnityWebRequest);
             object request = Call(web, "Get", new[] { typeof(string) }, null, "http://127.0.0.1:9401/echo/hot-fix");
             Call(web, "set_timeout", new[] { typeof(int) }, request, 10);
             Call(web, "SendWebRequest", Type.EmptyTypes, request);
-            Assert.True(Pump(() => (bool)Call(web, "get_isDone", Type.EmptyTypes, request), 15));
+            Assert.True(TestHost.Pump(() => (bool)Call(web, "get_isDone", Type.EmptyTypes, request), 15));
             Assert.Equal(false, Call(web, "get_isNetworkError", Type.EmptyTypes, request));
             Assert.Equal(false, Call(web, "get_isHttpError", Type.EmptyTypes, request));
             Assert.Equal(1f, Call(web, "get_downloadProgress", Type.EmptyTypes, request));
@@ -148,21 +133,7 @@ public class BindingTests
         }
         finally
         {
-            server.Kill();
-            server.WaitForExit();
-        }
-    }
-
-    static bool Listening(int port)
-    {
-        try
-        {
-            using (new TcpClient("127.0.0.1", port))
-                return true;
-        }
-        catch (SocketException)
-        {
-            return false;
+            TestHost.Stop(server);
         }
     }
 

@@ -91,9 +91,7 @@ public class FileTests
         {
             if (serverUp)
             {
-                string exe = Path.Combine(Path.GetDirectoryName(typeof(FileTests).Assembly.Location), "GameServer.exe");
-                server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 127.0.0.1 9301 9001") { UseShellExecute = false, RedirectStandardOutput = true });
-                Assert.True(Pump(() => Listening(9001), 15));
+                server = TestHost.StartGameServer(9301, 9001);
             }
             else
                 Assert.False(Listening(9001));
@@ -103,7 +101,7 @@ public class FileTests
             string result = null, error = null;
             bool done = false;
             new MediaLibraryOSX().UploadImage(data, key, "token-1", (r, e) => { result = r; error = e; done = true; });
-            Assert.True(Pump(() => done, 15));
+            Assert.True(TestHost.Pump(() => done, 15));
             if (!serverUp)
             {
                 Assert.Null(result);
@@ -119,11 +117,7 @@ public class FileTests
         }
         finally
         {
-            if (server != null && !server.HasExited)
-            {
-                server.Kill();
-                server.WaitForExit();
-            }
+            TestHost.Stop(server);
         }
     }
 
@@ -141,18 +135,5 @@ public class FileTests
         {
             return false;
         }
-    }
-
-    static bool Pump(Func<bool> done, double seconds)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!done())
-        {
-            if (DateTime.Now > end)
-                return false;
-            UnityEngine.EngineHost.Frame();
-            Thread.Sleep(20);
-        }
-        return true;
     }
 }

@@ -18,17 +18,6 @@ public class IMSDKTests
         public Func<bool> Ready = () => true;
     }
 
-    static bool Pump(Func<bool> until, int ms = 8000)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!until() && sw.ElapsedMilliseconds < ms)
-        {
-            Thread.Sleep(5);
-            EngineHost.Frame();
-        }
-        return until();
-    }
-
     static StringWriter CaptureLog()
     {
         StringWriter log = new StringWriter();
@@ -90,23 +79,23 @@ public class IMSDKTests
         Session s = Open(backend, log);
         try
         {
-            Assert.True(Pump(s.Ready));
+            Assert.True(TestHost.Pump(s.Ready));
             List<string> got = new List<string>();
             int completedOn = -1;
             s.SetCallback(m => got.Add(m));
             s.Login("alice", "sig", () => completedOn = Thread.CurrentThread.ManagedThreadId);
-            Assert.True(Pump(() => completedOn != -1));
+            Assert.True(TestHost.Pump(() => completedOn != -1));
             Assert.Equal(Thread.CurrentThread.ManagedThreadId, completedOn);
 
             s.Send("{\"cmd\":\"hi\",\"n\":1}");
-            Assert.True(Pump(() => got.Count > 0));
+            Assert.True(TestHost.Pump(() => got.Count > 0));
             Assert.Equal("{\"cmd\":\"hi\",\"n\":1}", got[0]);
 
             s.Version();
-            Assert.True(Pump(() => Logged(log, "stand-in")));
+            Assert.True(TestHost.Pump(() => Logged(log, "stand-in")));
             s.Logout();
             s.Send("{}");
-            Assert.True(Pump(() => Logged(log, backend == "Windows" ? "TIMMsgSendNewMsg code -2" : "Failed Code is TIM_ERR_NOTLOGIN")));
+            Assert.True(TestHost.Pump(() => Logged(log, backend == "Windows" ? "TIMMsgSendNewMsg code -2" : "Failed Code is TIM_ERR_NOTLOGIN")));
         }
         finally
         {
@@ -114,7 +103,7 @@ public class IMSDKTests
             RestoreLog();
         }
         if (backend == "Windows")
-            Assert.True(Pump(() => Process.GetProcessesByName("ImsdkClientForm").Length == 0, 3000));
+            Assert.True(TestHost.Pump(() => Process.GetProcessesByName("ImsdkClientForm").Length == 0, 3));
     }
 
     [Theory]
@@ -127,11 +116,11 @@ public class IMSDKTests
         Session s = Open(backend, log);
         try
         {
-            Assert.True(Pump(s.Ready));
+            Assert.True(TestHost.Pump(s.Ready));
             bool completed = false;
             TIMResult result = s.Login("alice", "", () => completed = true);
-            Assert.True(Pump(() => Logged(log, backend == "Windows" ? "TIMLogin code -4" : "TimLogin Failed Code is TIM_ERR_PARAM")));
-            Pump(() => false, 300);
+            Assert.True(TestHost.Pump(() => Logged(log, backend == "Windows" ? "TIMLogin code -4" : "TimLogin Failed Code is TIM_ERR_PARAM")));
+            TestHost.Pump(() => false, 0.3);
             Assert.False(completed);
             if (backend != "Windows")
                 Assert.Equal(TIMResult.TIM_ERR_PARAM, result);

@@ -31,11 +31,7 @@ public class SocketClientTests : IDisposable
 
     void StartServer(int port)
     {
-        string exe = Path.Combine(Path.GetDirectoryName(typeof(SocketClientTests).Assembly.Location), "GameServer.exe");
-        ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" 127.0.0.1 " + port + " " + (port + 1));
-        info.UseShellExecute = false;
-        info.RedirectStandardOutput = true;
-        server = Process.Start(info);
+        server = Process.Start(TestHost.GameServer(port, port + 1));
         server.OutputDataReceived += (s, e) => { lock (serverLog) serverLog.Add(e.Data ?? ""); };
         server.BeginOutputReadLine();
         Assert.True(Wait(() => ServerLogged("listening") > 0, 10));
@@ -43,11 +39,7 @@ public class SocketClientTests : IDisposable
 
     void StopServer()
     {
-        if (server != null && !server.HasExited)
-        {
-            server.Kill();
-            server.WaitForExit();
-        }
+        TestHost.Stop(server);
     }
 
     int ServerLogged(string text)

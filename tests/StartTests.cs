@@ -9,16 +9,6 @@ using Xunit;
 
 public class StartTests
 {
-    static void Pump(Func<bool> until)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!until() && sw.ElapsedMilliseconds < 10000)
-        {
-            Thread.Sleep(5);
-            EngineHost.Frame();
-        }
-    }
-
     static void Fast(Action body)
     {
         TimerManager.Initialize();
@@ -54,7 +44,7 @@ public class StartTests
         {
             int count = 0;
             ulong id = Task.Run(() => TimerManager.RegisterPermanent(1, () => count++)).Result;
-            Pump(() => count >= 3);
+            TestHost.Pump(() => count >= 3, 10);
             TimerManager.UnRegister(id);
             int stopped = count;
             Assert.True(stopped >= 3);
@@ -84,7 +74,7 @@ public class StartTests
             }, clockwise);
             timeLine.CallbackInterval = 500;
             Assert.Equal(clockwise, timeLine.Clockwise);
-            Pump(() => ended);
+            TestHost.Pump(() => ended, 10);
             Assert.True(ended);
             Assert.True(seen.Count >= 2);
             for (int i = 1; i < seen.Count; i++)
@@ -110,7 +100,7 @@ public class StartTests
             int count = 0;
             TimeLine timeLine = TimerManager.RegisterMsec(100000, t => count++);
             timeLine.CallbackInterval = 0;
-            Pump(() => count >= 2);
+            TestHost.Pump(() => count >= 2, 10);
             timeLine.Destroy();
             int stopped = count;
             EngineHost.Frame();
@@ -140,18 +130,16 @@ public class StartTests
     [Fact]
     public void LauncherConnectsToTheSettingsServerAndLogsTheDispatchedPush()
     {
-        string exe = Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), "GameServer.exe");
-        Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 127.0.0.1 9000 9002") { UseShellExecute = false, RedirectStandardOutput = true });
+        Process server = TestHost.StartGameServer(9000, 9002);
         TextWriter console = Console.Out;
         StringWriter log = new StringWriter();
         GameObject launcher = null;
         try
         {
-            Assert.Contains("listening", server.StandardOutput.ReadLine());
             Console.SetOut(TextWriter.Synchronized(log));
             launcher = new GameObject("GameLauncher");
             launcher.AddComponent<GameLauncher>();
-            Pump(() => log.ToString().Contains("Dispatched messageId:PUSH"));
+            TestHost.Pump(() => log.ToString().Contains("Dispatched messageId:PUSH"), 10);
             Assert.Contains("Connected to the game server", log.ToString());
             Assert.Contains("Dispatched messageId:PUSH", log.ToString());
         }
@@ -161,7 +149,7 @@ public class StartTests
             SocketClient.Singleton.Destroy();
             if (launcher != null)
                 UnityEngine.Object.Destroy(launcher);
-            server.Kill();
+            TestHost.Stop(server);
         }
     }
 }
