@@ -31,6 +31,36 @@ namespace UnityEngine
             return true;
         }
 
+        // The interleaved samples of a 16-bit PCM WAV, with its channel count and rate.
+        internal static float[] ReadWav(byte[] wav, string name, out int channels, out int frequency)
+        {
+            if (wav.Length < 12 || Encoding.ASCII.GetString(wav, 0, 4) != "RIFF" || Encoding.ASCII.GetString(wav, 8, 4) != "WAVE")
+                throw new InvalidDataException(name + " is not a WAV file");
+            channels = 1;
+            frequency = 44100;
+            for (int pos = 12; pos + 8 <= wav.Length; )
+            {
+                string id = Encoding.ASCII.GetString(wav, pos, 4);
+                int size = BitConverter.ToInt32(wav, pos + 4);
+                if (id == "fmt ")
+                {
+                    channels = BitConverter.ToInt16(wav, pos + 10);
+                    frequency = BitConverter.ToInt32(wav, pos + 12);
+                    if (BitConverter.ToInt16(wav, pos + 8) != 1 || BitConverter.ToInt16(wav, pos + 22) != 16)
+                        throw new InvalidDataException(name + " is not 16-bit PCM");
+                }
+                else if (id == "data")
+                {
+                    float[] samples = new float[Math.Min(size, wav.Length - pos - 8) / (2 * channels) * channels];
+                    for (int i = 0; i < samples.Length; i++)
+                        samples[i] = BitConverter.ToInt16(wav, pos + 8 + i * 2) / 32768f;
+                    return samples;
+                }
+                pos += 8 + size + (size & 1);
+            }
+            throw new InvalidDataException(name + " has no data chunk");
+        }
+
         public bool SetData(float[] data, int offsetSamples)
         {
             lock (this.data)
@@ -116,50 +146,25 @@ namespace UnityEngine
         {
             if (string.IsNullOrEmpty(path))
                 return new float[0];
-            using (BinaryReader r = new BinaryReader(File.OpenRead(path)))
+            int channels, rate;
+            float[] samples = AudioClip.ReadWav(File.ReadAllBytes(path), path, out channels, out rate);
+            int frames = samples.Length / channels;
+            float[] mono = new float[frames];
+            for (int i = 0; i < frames; i++)
             {
-                if (Encoding.ASCII.GetString(r.ReadBytes(4)) != "RIFF" || Encoding.ASCII.GetString(r.ReadBytes(8), 4, 4) != "WAVE")
-                    throw new InvalidDataException(path + " is not a WAV file");
-                int channels = 0, rate = 0, bits = 0;
-                while (true)
-                {
-                    string id = Encoding.ASCII.GetString(r.ReadBytes(4));
-                    int size = r.ReadInt32();
-                    if (id == "fmt ")
-                    {
-                        int format = r.ReadInt16();
-                        channels = r.ReadInt16();
-                        rate = r.ReadInt32();
-                        r.ReadBytes(6);
-                        bits = r.ReadInt16();
-                        r.ReadBytes(size - 16);
-                        if (format != 1 || bits != 16)
-                            throw new InvalidDataException(path + " is not 16-bit PCM");
-                    }
-                    else if (id == "data")
-                    {
-                        int frames = Math.Min(size, (int)(r.BaseStream.Length - r.BaseStream.Position)) / (2 * channels);
-                        float[] mono = new float[frames];
-                        for (int i = 0; i < frames; i++)
-                        {
-                            for (int c = 0; c < channels; c++)
-                                mono[i] += r.ReadInt16() / 32768f;
-                            mono[i] /= channels;
-                        }
-                        float[] result = new float[(int)((long)frames * frequency / rate)];
-                        for (int i = 0; i < result.Length; i++)
-                        {
-                            double t = (double)i * rate / frequency;
-                            int j = (int)t;
-                            float next = j + 1 < frames ? mono[j + 1] : mono[j];
-                            result[i] = (float)(mono[j] + (next - mono[j]) * (t - j));
-                        }
-                        return result;
-                    }
-                    else
-                        r.ReadBytes(size + (size & 1));
-                }
+                for (int c = 0; c < channels; c++)
+                    mono[i] += samples[i * channels + c];
+                mono[i] /= channels;
             }
+            float[] result = new float[(int)((long)frames * frequency / rate)];
+            for (int i = 0; i < result.Length; i++)
+            {
+                double t = (double)i * rate / frequency;
+                int j = (int)t;
+                float next = j + 1 < frames ? mono[j + 1] : mono[j];
+                result[i] = (float)(mono[j] + (next - mono[j]) * (t - j));
+            }
+            return result;
         }
     }
 }

@@ -270,30 +270,11 @@ namespace UnityEngine.Networking
 
         public static AudioClip GetContent(UnityWebRequest www)
         {
-            byte[] wav = www.downloadHandler.data;
-            int channels = 1, frequency = 44100, pos = 12;
-            while (pos + 8 <= wav.Length)
-            {
-                string id = Encoding.ASCII.GetString(wav, pos, 4);
-                int size = BitConverter.ToInt32(wav, pos + 4);
-                if (id == "fmt ")
-                {
-                    channels = BitConverter.ToInt16(wav, pos + 10);
-                    frequency = BitConverter.ToInt32(wav, pos + 12);
-                }
-                else if (id == "data")
-                {
-                    int count = Math.Min(size, wav.Length - pos - 8) / 2;
-                    float[] samples = new float[count];
-                    for (int i = 0; i < count; i++)
-                        samples[i] = BitConverter.ToInt16(wav, pos + 8 + i * 2) / 32768f;
-                    AudioClip clip = AudioClip.Create(Path.GetFileNameWithoutExtension(www.url), count / channels, channels, frequency, false);
-                    clip.SetData(samples, 0);
-                    return clip;
-                }
-                pos += 8 + size + (size & 1);
-            }
-            throw new InvalidOperationException("Not a 16-bit PCM WAV: " + www.url);
+            int channels, frequency;
+            float[] samples = AudioClip.ReadWav(www.downloadHandler.data, www.url, out channels, out frequency);
+            AudioClip clip = AudioClip.Create(Path.GetFileNameWithoutExtension(www.url), samples.Length / channels, channels, frequency, false);
+            clip.SetData(samples, 0);
+            return clip;
         }
     }
 
